@@ -23,13 +23,13 @@ public partial class ReportPoints_DetailPromotionByMember : System.Web.UI.Page, 
     /// One query entry per column, matched by index to the Thai and English header arrays above, so
     /// all three must keep the same length and order.
     /// </summary>
-    private string[] detail_redeem_coupon_query ={"","","" };
+    private string[] detail_redeem_coupon_query ={"ProductCode","ProductName","DATE_FORMAT(ExpireDate, '%Y-%m-%d')" };
 
     private string[] detail_redeem_product_th ={ "รหัสสินค้า", "กลุ่มสินค้า", "หมวดสินค้า",
         "ชื่อรายการสินค้า"};
     private string[] detail_redeem_product_en ={ "Product Code", "Product Group", 
         "Product Dept","Product Name" };
-    private string[] detail_redeem_product_query ={"","","",""};
+    private string[] detail_redeem_product_query ={"ProductCode","ProductGroup","ProductDept","ProductName"};
 
     /// <summary>
     /// Index 0 holds the English text and index 1 the Thai text.
@@ -67,16 +67,18 @@ public partial class ReportPoints_DetailPromotionByMember : System.Web.UI.Page, 
         {
 
         }
+        GenerateData(Convert.ToInt32(redeemID), detail_redeem_coupon_th, detail_redeem_coupon_en, detail_redeem_coupon_query, "detail_redeem_coupon");
+        GenerateData(Convert.ToInt32(redeemID), detail_redeem_product_th, detail_redeem_product_en, detail_redeem_product_query, "detail_redeem_product");
     }
 
-    private string SqlCommand(int redeemid)
+    private string SqlCommand(string[] query, string table)
     {
-        string S = "";
+        string S = "SELECT " + String.Join(", ", query) + " FROM " + table + " WHERE RedeemID = @RedeemID";
 
-        // The result always ends with a semicolon. With an empty S, the command is just ";".
+        // The result always ends with a semicolon.
         return S + ";";
     }
-    private void GenerateData(int redeemid)
+    private void GenerateData(int redeemid, string[] th, string[] en, string[] query, string table)
     {
         StringBuilder sb = new StringBuilder();
 
@@ -85,8 +87,10 @@ public partial class ReportPoints_DetailPromotionByMember : System.Web.UI.Page, 
         switch (Convert.ToInt32(Session["LangID"]))
         {
             case 1:
+                foreach (string h in en) sb.Append("<th>" + h + "</th>");
                 break;
             case 2:
+                foreach (string h in th) sb.Append("<th>" + h + "</th>");
                 break;
         }
 
@@ -94,7 +98,15 @@ public partial class ReportPoints_DetailPromotionByMember : System.Web.UI.Page, 
 
         try
         {
-            DataTable dt = objDB.List(SqlCommand(redeemid), objCon);
+            DataTable dt = objDB.List(SqlCommand(query, table), objCon, new MySqlParameter("@RedeemID", redeemid));
+            foreach (DataRow dr in dt.Rows)
+            {
+                sb.Append("<tr>");
+                for (int i = 0; i < query.Length; i++) sb.Append("<td>" + dr[i] + "</td>");
+                sb.Append("</tr>");
+            }
+            if (dt.Rows.Count == 0)
+                sb.Append("<tr><td colspan=\"" + query.Length + "\">" + notfound[Convert.ToInt32(Session["LangID"]) - 1] + "</td></tr>");
         }
         catch (Exception ex)
         {
@@ -104,7 +116,7 @@ public partial class ReportPoints_DetailPromotionByMember : System.Web.UI.Page, 
 
         sb.Append("</table>");
         // InnerHtml is written without encoding, so the built string is inserted as markup.
-        resultHTML.InnerHtml = sb.ToString();
+        resultHTML.InnerHtml += sb.ToString();
     }
 
 

@@ -1,0 +1,4 @@
+public partial class ReportPoints_DetailPromotionByMember
+{
+    protected System.Web.UI.HtmlControls.HtmlGenericControl resultHTML;
+}
