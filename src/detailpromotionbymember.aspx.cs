@@ -45,7 +45,7 @@ public partial class ReportPoints_DetailPromotionByMember : System.Web.UI.Page, 
         }
         else
         {
-            Session["LangID"] = 2;
+            Session["LangID"] = Convert.ToInt32(Session["LangID"]);
         }
 
         // If the parameter is absent or empty, redeemID stays null.
@@ -65,7 +65,7 @@ public partial class ReportPoints_DetailPromotionByMember : System.Web.UI.Page, 
         }
         catch (Exception ex)
         {
-
+            throw;
         }
         GenerateData(Convert.ToInt32(redeemID), detail_redeem_coupon_th, detail_redeem_coupon_en, detail_redeem_coupon_query, "detail_redeem_coupon");
         GenerateData(Convert.ToInt32(redeemID), detail_redeem_product_th, detail_redeem_product_en, detail_redeem_product_query, "detail_redeem_product");
@@ -110,7 +110,7 @@ public partial class ReportPoints_DetailPromotionByMember : System.Web.UI.Page, 
         }
         catch (Exception ex)
         {
-
+            throw;
         }
 
 

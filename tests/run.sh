@@ -1,7 +1,8 @@
 #!/bin/bash
 cd "$(dirname "$0")/.."
+cp tests/lang.aspx src/
 bash run.sh > /dev/null || exit 1
-trap 'kill $(cat nginx.pid fastcgi.pid); rm -f jar' EXIT
+trap 'kill $(cat nginx.pid fastcgi.pid); rm -f jar src/lang.aspx' EXIT
 mysql --default-character-set=utf8 pos -e "
 DELETE FROM detail_redeem_coupon WHERE RedeemID IN (9001,9002);
 DELETE FROM detail_redeem_product WHERE RedeemID IN (9001,9002);
@@ -16,10 +17,15 @@ page=$(curl -s -c jar "$url?RedeemID=9001")
 check "page answers with resultHTML" 'has "<div id=\"resultHTML\">"'
 check "coupons in English, two rows, dates" 'has "Expire Date</th></tr><tr><td>C1</td><td>Coupon A</td><td>2027-01-31</td></tr><tr><td>C2</td><td>Coupon B</td><td>2027-02-28</td></tr></table>"'
 page=$(curl -s -b jar "$url?RedeemID=9001")
-check "next request: Thai headers, no-data row" 'has "<th>วันที่หมดอายุ</th>" && has "<td colspan=\"4\">ไม่มีข้อมูล</td>"'
+check "next request keeps English" 'has "<th>Expire Date</th>"'
+curl -s -b jar -o /dev/null http://127.0.0.1:8080/lang.aspx
+page=$(curl -s -b jar "$url?RedeemID=9001")
+check "session LangID 2: Thai headers, no-data row" 'has "<th>วันที่หมดอายุ</th>" && has "<td colspan=\"4\">ไม่มีข้อมูล</td>"'
 page=$(curl -s "$url?RedeemID=9002")
 check "products with group and dept" 'has "<tr><td>P1</td><td>Drinks</td><td>Coffee</td><td>Latte</td></tr>"'
 page=$(curl -s "$url")
 check "no RedeemID: No data. in both tables" '[ $(grep -oF "No data." <<<"$page" | wc -l) = 2 ]'
+service mariadb stop > /dev/null
+check "no database: error status" '[ $(curl -s -o /dev/null -w "%{http_code}" "$url?RedeemID=1") = 500 ]'
 echo "$pass passed, $fail failed"
 [ $fail = 0 ]

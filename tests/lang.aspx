@@ -1,0 +1,1 @@
+<%@ Page Language="C#" %><% Session["LangID"] = 2; %>
