@@ -41,7 +41,7 @@ public partial class ReportPoints_DetailPromotionByMember : System.Web.UI.Page, 
     {
         if (Session["LangID"] == null)
         {
-            Session["langID"] = 1;
+            Session["LangID"] = 1;
         }
         else
         {
